@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Steamworks;
 
-// Does the game server's part: loads the mod's DLL in the current folder, then runs the patched methods.
+// Does the game server's part: loads the built mod's DLL, then runs the patched methods.
 HarmonyModLoader.Load(Path.Combine(AppContext.BaseDirectory, "Metabolism.dll"));
 Bootstrap.StartupShared();
 ServerMgr.UpdateServerInformation();

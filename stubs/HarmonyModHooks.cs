@@ -26,7 +26,7 @@ public static class HarmonyModLoader
     /// Loads the mod's DLL, creates each of its hooks classes and calls OnLoaded, then applies
     /// its patches.
     /// </summary>
-    public static Assembly Load(string path)
+    public static void Load(string path)
     {
         var assembly = Assembly.LoadFrom(path);
         foreach (var type in assembly.GetTypes().Where(t => typeof(IHarmonyModHooks).IsAssignableFrom(t) && !t.IsAbstract))
@@ -34,6 +34,5 @@ public static class HarmonyModLoader
             ((IHarmonyModHooks)Activator.CreateInstance(type)).OnLoaded(new OnHarmonyModLoadedArgs());
         }
         new Harmony(assembly.GetName().Name).PatchAll(assembly);
-        return assembly;
     }
 }

@@ -21,7 +21,7 @@ namespace UnityEngine
         private static readonly System.Random Source = new System.Random();
 
         /// <summary>
-        /// A random float between min and max, both included.
+        /// A random float from min up to max.
         /// </summary>
         public static float Range(float min, float max)
         {
