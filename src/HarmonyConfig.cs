@@ -1,6 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using System;
 using System.IO;
+using UnityEngine;
 
 namespace Metabolism
 {
@@ -37,10 +39,11 @@ namespace Metabolism
                         LoadDefaultConfig();
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any read or parse failure overwrites the file with default values,
-                    // discarding its contents.
+                    // Any read or parse failure is logged, then the file is overwritten with
+                    // default values, discarding its contents.
+                    Debug.LogException(ex);
                     LoadDefaultConfig();
                 }
             }

@@ -90,11 +90,11 @@ namespace Metabolism.Tests
         }
 
         [Theory]
-        [InlineData("")]
-        [InlineData("{ \"Health\": { \"Min\": 80, ")]
-        public void EmptyOrBrokenFileIsRewrittenWithTheDefaults(string text)
+        [InlineData("", "")]
+        [InlineData("{ \"Health\": { \"Min\": 80, ", "Exception")]
+        public void EmptyOrBrokenFileIsRewrittenWithTheDefaults(string text, string logged)
         {
-            UseConfig(text);
+            Assert.Contains(logged, Capture(() => UseConfig(text)));
             Assert.Equal(Defaults.ReplaceLineEndings(), File.ReadAllText(ConfigFile).ReplaceLineEndings());
             Assert.Equal(50, HarmonyConfig.Config.Health.Min);
             Assert.Equal(125, HarmonyConfig.Config.Hunger.Max);
