@@ -9,7 +9,7 @@ namespace Metabolism
     [HarmonyPatch(typeof(BasePlayer), "RespawnAt")]
     internal class BasePlayer_RespawnAt
     {
-        [HarmonyLib.HarmonyPrefix]
+        [HarmonyPrefix]
         static bool Prefix(ref BasePlayer __instance)
         {
             __instance.metabolism.hydration.startMin = HarmonyConfig.Config.Hydration.Min;

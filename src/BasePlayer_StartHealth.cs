@@ -10,7 +10,7 @@ namespace Metabolism
         /// Returning false skips the original, so the random start health set here is the value
         /// used.
         /// </summary>
-        [HarmonyLib.HarmonyPrefix]
+        [HarmonyPrefix]
         private static bool Prefix(ref float __result)
         {
             __result = Random.Range(HarmonyConfig.Config.Health.Min, HarmonyConfig.Config.Health.Max);

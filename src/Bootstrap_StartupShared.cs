@@ -9,7 +9,7 @@ namespace Metabolism
         /// <summary>
         /// Returning true keeps the original startup running; the patch only adds a log line.
         /// </summary>
-        [HarmonyLib.HarmonyPrefix]
+        [HarmonyPrefix]
         static bool Prefix()
         {
             Debug.Log("[Harmony] Loaded: Metabolism by Syvelio.");
